@@ -1,0 +1,72 @@
+using Belrilor.FlexRay;
+using System;
+using System.Runtime.InteropServices;
+
+namespace Belrilor.FlexRay
+{
+	public partial class Fibex2Ini : IFibex2Ini
+	{
+		private unsafe IFibex2IniV3* m_pComServer;
+
+		private string mFibex;
+
+		public virtual string Fibex
+		{
+			get
+			{
+				return this.mFibex;
+			}
+		}
+
+		public unsafe Fibex2Ini()
+		{
+			// Fibex starts empty, never null.
+			this.mFibex = "";
+			this.m_pComServer = ComServerFactory.Create(Module1.IID_Fibex2IniV3, "IFibex2IniV3");
+		}
+
+		public void Close()
+		{
+			if (this != null)
+			{
+				((IDisposable)this).Dispose();
+			}
+		}
+
+		internal unsafe IFibex2IniV3* GetComServer()
+		{
+			IFibex2IniV3* ptrComServer = this.m_pComServer;
+			// A null pointer counts as already disposed, so callers get ObjectDisposedException
+			// instead of a null interface pointer.
+			if (new IntPtr(ptrComServer) == new IntPtr(0))
+			{
+				throw new ObjectDisposedException("Object is already disposed");
+			}
+			return ptrComServer;
+		}
+
+		internal void ValidateRefParam(object param, string paramName)
+		{
+			if (null == param)
+			{
+				throw new ArgumentNullException(paramName);
+			}
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			// The component is released only on explicit disposal; with disposing false nothing is
+			// freed here.
+			if (disposing)
+			{
+				this.ReleaseComServer();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}
