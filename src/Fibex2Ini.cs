@@ -53,6 +53,15 @@ namespace Belrilor.FlexRay
 			}
 		}
 
+		private unsafe void ReleaseComServer()
+		{
+			if (new IntPtr(this.m_pComServer) != new IntPtr(0))
+			{
+				this.m_pComServer->Release();
+				this.m_pComServer = null;
+			}
+		}
+
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// The component is released only on explicit disposal; with disposing false nothing is
