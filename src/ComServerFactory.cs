@@ -3,7 +3,7 @@ namespace Belrilor.FlexRay
 	/// <summary>
 	/// The interface ids of the FlexRay INI COM servers.
 	/// </summary>
-	internal static class Module1
+	internal static class ComInterfaceIds
 	{
 		internal static readonly System.Guid IID_Struct2Ini = typeof(global::IStruct2Ini).GUID;
 		internal static readonly System.Guid IID_Fibex2IniV3 = typeof(global::IFibex2IniV3).GUID;

@@ -22,7 +22,7 @@ namespace Belrilor.FlexRay
 		{
 			// Fibex starts empty, never null.
 			this.mFibex = "";
-			this.m_pComServer = ComServerFactory.Create(Module1.IID_Fibex2IniV3, "IFibex2IniV3");
+			this.m_pComServer = ComServerFactory.Create(ComInterfaceIds.IID_Fibex2IniV3, "IFibex2IniV3");
 		}
 
 		public void Close()

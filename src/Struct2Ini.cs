@@ -147,7 +147,7 @@ namespace Belrilor.FlexRay
 		{
 			// The COM server is created first. If creation throws, none of the configuration
 			// objects below are built and no instance is returned.
-			this.m_pComServer = ComServerFactory.CreateInstance(Module1.IID_Struct2Ini, "IStruct2Ini");
+			this.m_pComServer = ComServerFactory.CreateInstance(ComInterfaceIds.IID_Struct2Ini, "IStruct2Ini");
 
 			// Each instance owns its own configuration objects. The properties have no setters, so
 			// callers change these same objects in place.
