@@ -24,12 +24,10 @@ namespace Belrilor.FlexRay
 		{
 			get
 			{
-				System.Reflection.Assembly __assembly = System.Reflection.Assembly.GetExecutingAssembly();
-				object[] __attributes = __assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyFileVersionAttribute), false);
+				object[] attributes = System.Reflection.Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(System.Reflection.AssemblyFileVersionAttribute), false);
 				// The assembly must carry an AssemblyFileVersionAttribute, because an empty
 				// attribute array makes this index throw IndexOutOfRangeException.
-				System.Reflection.AssemblyFileVersionAttribute __attribute = (System.Reflection.AssemblyFileVersionAttribute)__attributes[0];
-				return __attribute.Version;
+				return ((System.Reflection.AssemblyFileVersionAttribute)attributes[0]).Version;
 			}
 		}
 
@@ -183,13 +181,13 @@ namespace Belrilor.FlexRay
 		{
 			// A null pointer counts as disposed. Fetching the pointer here makes calls after
 			// release throw ObjectDisposedException instead of dereferencing null.
-			global::IStruct2Ini* s = (this.m_pComServer);
+			global::IStruct2Ini* comServer = this.m_pComServer;
 
-			if (null == s)
+			if (null == comServer)
 			{
 				throw new System.ObjectDisposedException("Object is already disposed");
 			}
-			return s;
+			return comServer;
 		} /* GetComServer() */
 
 
