@@ -1,4 +1,3 @@
-using Belrilor.FlexRay;
 using System;
 using System.Runtime.InteropServices;
 
@@ -29,7 +28,7 @@ namespace Belrilor.FlexRay
 		{
 			if (this != null)
 			{
-				((IDisposable)this).Dispose();
+				this.Dispose();
 			}
 		}
 
@@ -38,7 +37,7 @@ namespace Belrilor.FlexRay
 			IFibex2IniV3* ptrComServer = this.m_pComServer;
 			// A null pointer counts as already disposed, so callers get ObjectDisposedException
 			// instead of a null interface pointer.
-			if (new IntPtr(ptrComServer) == new IntPtr(0))
+			if (null == ptrComServer)
 			{
 				throw new ObjectDisposedException("Object is already disposed");
 			}
@@ -55,7 +54,7 @@ namespace Belrilor.FlexRay
 
 		private unsafe void ReleaseComServer()
 		{
-			if (new IntPtr(this.m_pComServer) != new IntPtr(0))
+			if (null != this.m_pComServer)
 			{
 				this.m_pComServer->Release();
 				this.m_pComServer = null;
