@@ -26,10 +26,7 @@ namespace Belrilor.FlexRay
 
 		public void Close()
 		{
-			if (this != null)
-			{
-				this.Dispose();
-			}
+			this.Dispose();
 		}
 
 		internal unsafe IFibex2IniV3* GetComServer()

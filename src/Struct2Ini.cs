@@ -167,10 +167,7 @@ namespace Belrilor.FlexRay
 		/// </remarks>
 		public void Close()
 		{
-			if (null != this)
-			{
-				this.Dispose();
-			}
+			this.Dispose();
 		} /* Close() */
 
 
