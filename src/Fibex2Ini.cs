@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 
 namespace Belrilor.FlexRay
 {
@@ -58,7 +57,7 @@ namespace Belrilor.FlexRay
 			}
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			// The component is released only on explicit disposal; with disposing false nothing is
 			// freed here.

@@ -285,9 +285,9 @@ namespace Belrilor.FlexRay
 
 
 		/// <summary>
-		/// The flag is marshalled as a one-byte value.
+		/// Releases the FlexRay INI COM server when <paramref name="disposing"/> is true.
 		/// </summary>
-		protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			// Resources are released only when disposing is true; a call with false releases
 			// nothing.
